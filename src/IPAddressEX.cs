@@ -73,9 +73,10 @@ namespace Agilent.TMFramework.Connectivity
         private static int _DNSLookupMaxFailures = 1000;
         private static int _DNSLookupFailureCount = 0;
         /// <summary>
-        /// Keyed by hostname and shared by all instances without a lock.
+        /// Keyed by hostname and shared by all instances; lookups and flushes take _DNSLookupLock.
         /// </summary>
         private static Dictionary<string, DNSLookupInfo> _DNSLookupDictionary = new Dictionary<string, DNSLookupInfo>();
+        private static object _DNSLookupLock = new object();
 
         /// <summary>
         /// determines how often reverse DNS lookups are attempted on a particular hostname
@@ -150,7 +151,10 @@ namespace Agilent.TMFramework.Connectivity
         /// </summary>
         public static void FlushDNSCache()
         {
-            _DNSLookupDictionary.Clear();
+            lock (_DNSLookupLock)
+            {
+                _DNSLookupDictionary.Clear();
+            }
         }
 
         #endregion
@@ -587,6 +591,7 @@ namespace Agilent.TMFramework.Connectivity
         public bool LookupIpAddressV4()
         {
             lock (this.m_lookupIpAddressLock)
+            lock (_DNSLookupLock)
             {
                 bool ret = false;
                 string hostname = this.Hostname;
@@ -640,19 +645,18 @@ namespace Agilent.TMFramework.Connectivity
                             {
                                 // look up the hostname
                                 IPHostEntry ipAddressList = Dns.GetHostEntry(hostname);
+                                // with no IpV4 alias the address is 0.0.0.0 and the lookup fails
+                                this.IpAddress = new IPAddress(0);
                                 // pick off the first IpV4 alias
                                 for (int index = 0; index < ipAddressList.AddressList.Length; ++index)
                                 {
-                                    // Assigned on every pass, so with no IPv4 entry the last
-                                    // address, such as IPv6, is kept; success is reported even for
-                                    // an empty list.
-                                    this.IpAddress = ipAddressList.AddressList[index];
                                     if (ipAddressList.AddressList[index].AddressFamily == AddressFamily.InterNetwork)
                                     {
+                                        this.IpAddress = ipAddressList.AddressList[index];
+                                        ret = true;
                                         break;
                                     }
                                 }
-                                ret = true;
                                 // clear the DNS Failure count since the DNS query was successful
                                 DNSLookupFailureCount = 0;
                             }
@@ -664,8 +668,8 @@ namespace Agilent.TMFramework.Connectivity
                                 DNSLookupFailureCount++;
                             }
                             dnsLookupInfo = new DNSLookupInfo(this.IpAddress, DateTime.Now, ret);
-                            // Guarded because another thread may have added the same hostname
-                            // since the check above.
+                            // Guarded because a caller may have added the same hostname through
+                            // DNSLookupDictionary since the check above.
                             if (!DNSLookupDictionary.ContainsKey(hostname))
                             {
                                 DNSLookupDictionary.Add(hostname, dnsLookupInfo);

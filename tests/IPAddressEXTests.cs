@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Agilent.TMFramework.Connectivity.Tests
@@ -102,6 +103,25 @@ namespace Agilent.TMFramework.Connectivity.Tests
             finally
             {
                 IPAddressEX.DNSLookupMaxFailures = maxFailures;
+                IPAddressEX.DNSLookupFailureCount = 0;
+                IPAddressEX.FlushDNSCache();
+            }
+        }
+
+        [Fact]
+        public void LookupIpAddressV4FromManyThreadsCountsAndCachesEveryLookup()
+        {
+            try
+            {
+                IPAddressEX.FlushDNSCache();
+                IPAddressEX.DNSLookupFailureCount = 0;
+                Parallel.For(0, 900, index => IPAddressEX.ParseHostname("nosuchhost" + index).LookupIpAddressV4());
+
+                Assert.Equal(900, IPAddressEX.DNSLookupDictionary.Count);
+                Assert.Equal(900, IPAddressEX.DNSLookupFailureCount);
+            }
+            finally
+            {
                 IPAddressEX.DNSLookupFailureCount = 0;
                 IPAddressEX.FlushDNSCache();
             }
