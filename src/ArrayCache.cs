@@ -77,7 +77,11 @@ namespace Agilent.TMFramework.Connectivity
 		#region METHODS
 		public void InvalidateCache()
 		{
-			m_cacheValid = false;
+			// Waits for a refill in progress, so the refill cannot mark the cache valid again.
+			lock (m_cacheLock)
+			{
+				m_cacheValid = false;
+			}
 		}
 
 		/// <summary>

@@ -696,10 +696,7 @@ public const int WS_MASK_CE=                         0xff00    ;
 public const int WS_CMD_ENO=                         0xc9ff    ;
 public const int WS_MASK_ENO=                        0xffff    ;
 
-/// <summary>
-/// RPE and RSA share 0xceff under the same full mask; a match cannot tell them apart.
-/// </summary>
-public const int WS_CMD_RPE=                         0xceff    ;
+public const int WS_CMD_RPE=                         0xcdff    ;
 public const int WS_MASK_RPE=                        0xffff    ;
 
 public const int WS_CMD_GD=                          0xbf00    ;
