@@ -561,7 +561,7 @@ namespace Agilent.TMFramework.Connectivity
                         string ipString = ipAddress.ToString();
                         // Reverse lookup; any failure is swallowed and leaves the previous
                         // Hostname and type unchanged.
-                        IPHostEntry ipHostEntry = (IPHostEntry)Dns.GetHostEntry(ipString);
+                        IPHostEntry ipHostEntry = Dns.GetHostEntry(ipString);
                         this.Hostname = ipHostEntry.HostName;
                         // A resolver that echoes the address string back is treated as no name
                         // found.

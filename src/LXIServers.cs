@@ -55,7 +55,7 @@ namespace Agilent.TMFramework.Connectivity
 		public void Discover()
 		{
 			this.InvalidateCache();
-			IPAddressEX[]	ipAddressEXArray = this.LocalServers;
+			_ = this.LocalServers;
 		}
 
 		public bool IsLookupHostNamesComplete()

@@ -1,5 +1,3 @@
-using System.Threading;
-
 namespace Agilent.TMFramework.Connectivity
 {
 	/// <summary>
@@ -9,9 +7,7 @@ namespace Agilent.TMFramework.Connectivity
 	{
 		public override void GetHostName(IPAddressEX ipAddressEX)
 		{
-			// the following requests the current .NET managed thread number.
-			int threadIndex = Thread.CurrentThread.ManagedThreadId;
-			// A null entry is skipped; threadIndex is not used further.
+			// A null entry is skipped rather than thrown on.
 			if (ipAddressEX != null)
 			{
 				ipAddressEX.LookupHostname();

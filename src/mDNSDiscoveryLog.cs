@@ -71,8 +71,7 @@ namespace Agilent.TMFramework.Connectivity
                 DateTime now = System.DateTime.Now;
                 // Example prefix: "20240102.13:04:05.678+01:00".
                 string nowString = now.ToString("yyyyMMdd.HH:mm:ss.fffzzz");
-                string message2 = string.Format("{0}: {1}", nowString, message);
-                message = message2;
+                message = string.Format("{0}: {1}", nowString, message);
                 try
                 {
                     AgilentLanDiscoveryEventLog.WriteEntry(message, eventType);
