@@ -19,11 +19,11 @@ namespace Agilent.TMFramework.Connectivity
 		}
 		public static LXIServers CreateInstance()
 		{
-			LXIServers LXIServers = new LXIServers();
-			LXIServers.m_discoveryProvider = new BothDiscovery();
-            LXIServers.m_hostnameProvider = new LookupHostName();           // lookup each hostname when discovered.
-            LXIServers.m_macAddressProvider = new LookupMacAddress();
-			return LXIServers;
+			LXIServers lxiServers = new LXIServers();
+			lxiServers.m_discoveryProvider = new BothDiscovery();
+            lxiServers.m_hostnameProvider = new LookupHostName();           // lookup each hostname when discovered.
+            lxiServers.m_macAddressProvider = new LookupMacAddress();
+			return lxiServers;
 		}
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace Agilent.TMFramework.Connectivity
 
 
 	/// <summary>
-	/// Summary description for MdnsDiscoveryLog.
+	/// Summary description for mDNSDiscoveryLog.
 	/// </summary>
 	public class mDNSDiscoveryLog
 	{
